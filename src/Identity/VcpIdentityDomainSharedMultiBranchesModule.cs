@@ -1,0 +1,5 @@
+using Ixtetor.Vcp.Modularity;
+
+namespace Ixtetor.Vcp.Identity;
+
+public class VcpIdentityDomainSharedMultiBranchesModule : VcpModule;
