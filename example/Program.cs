@@ -1,5 +1,4 @@
 #:project ../src
-// Does the host's part and no more.
 using System.Security.Claims;
 using Ixtetor.Vcp.Identity;
 using Ixtetor.Vcp.Identity.Domain;
@@ -12,7 +11,4 @@ var user = new IdentityUser(Guid.NewGuid()).GetDefaultBranchId(Guid.Parse(args[1
 var identity = new ClaimsIdentity([new Claim(ClaimTypes.NameIdentifier, user.Id.ToString())]);
 var provider = new ServiceCollection().AddSingleton<ICurrentBranch>(new CurrentBranch(Guid.Parse(args[0]))).BuildServiceProvider();
 await new VcpBranchClaimsPrincipalContributor(new(user)).ContributeAsync(new(new ClaimsPrincipal(identity), provider));
-foreach (var claim in identity.Claims)
-{
-    Console.WriteLine(claim);
-}
+Console.WriteLine(string.Join('\n', identity.Claims));

@@ -9,10 +9,11 @@ using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 new VcpIdentityDomainMultiBranchesModule().ConfigureServices(new());
-Assert.Equal(typeof(Guid), Ixtetor.Vcp.ObjectExtending.ObjectExtensionManager.Instance.Properties[(typeof(IdentityUser), "DefaultBranchId")]);
+Assert.Equal(typeof(Guid?), Ixtetor.Vcp.ObjectExtending.ObjectExtensionManager.Instance.Properties[(typeof(IdentityUser), "DefaultBranchId")]);
 
 var branchId = Guid.NewGuid();
 var defaultBranchId = Guid.NewGuid();
+Assert.Null(new IdentityUser(default).GetDefaultBranchId());
 var user = new IdentityUser(Guid.NewGuid()).GetDefaultBranchId(defaultBranchId);
 var identity = new ClaimsIdentity();
 var contribute = new VcpBranchClaimsPrincipalContributor(new(user)).ContributeAsync;

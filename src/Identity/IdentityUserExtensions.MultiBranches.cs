@@ -6,7 +6,7 @@ public static class IdentityUserExtensions
 {
     public static Guid? GetDefaultBranchId(this IdentityUser user)
     {
-        return user.GetProperty<Guid>("DefaultBranchId");
+        return user.GetProperty<Guid?>("DefaultBranchId");
     }
 
     /// <summary>

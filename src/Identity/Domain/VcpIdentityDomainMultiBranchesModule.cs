@@ -21,9 +21,9 @@ public class VcpIdentityDomainMultiBranchesModule : VcpModule
         // module's services are configured several times.
         OneTimeRunner.Run(() =>
         {
-            // The Guid type registered here must match the type that GetDefaultBranchId reads.
+            // The Guid? type registered here must match the type that GetDefaultBranchId reads.
             ObjectExtensionManager.Instance
-                .AddOrUpdateProperty<IdentityUser, Guid>("DefaultBranchId");
+                .AddOrUpdateProperty<IdentityUser, Guid?>("DefaultBranchId");
         });
     }
 }

@@ -30,7 +30,7 @@ public class VcpBranchClaimsPrincipalContributor : IVcpClaimsPrincipalContributo
                 // transient contributor reads the branch for the current scope.
                 var currentBranchId = context.ServiceProvider.GetRequiredService<ICurrentBranch>().Id;
 
-                var defaultBranchId = (await UserManager.FindByIdAsync(userId.ToString()!)).GetDefaultBranchId();
+                var defaultBranchId = (await UserManager.FindByIdAsync(userId.ToString()!))?.GetDefaultBranchId();
 
                 identity.AddBranchId(currentBranchId);
                 identity.AddDefaultBranchId(defaultBranchId);
