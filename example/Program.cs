@@ -7,7 +7,7 @@ using Ixtetor.Vcp.Security.Claims;
 using Microsoft.Extensions.DependencyInjection;
 
 new VcpIdentityDomainMultiBranchesModule().ConfigureServices(new());
-var user = new IdentityUser(Guid.NewGuid()).GetDefaultBranchId(Guid.Parse(args[1]));
+var user = new IdentityUser(Guid.NewGuid()).SetDefaultBranchId(Guid.Parse(args[1]));
 var identity = new ClaimsIdentity([new Claim(ClaimTypes.NameIdentifier, user.Id.ToString())]);
 var provider = new ServiceCollection().AddSingleton<ICurrentBranch>(new CurrentBranch(Guid.Parse(args[0]))).BuildServiceProvider();
 await new VcpBranchClaimsPrincipalContributor(new(user)).ContributeAsync(new(new ClaimsPrincipal(identity), provider));

@@ -14,7 +14,7 @@ Assert.Equal(typeof(Guid?), Ixtetor.Vcp.ObjectExtending.ObjectExtensionManager.I
 var branchId = Guid.NewGuid();
 var defaultBranchId = Guid.NewGuid();
 Assert.Null(new IdentityUser(default).GetDefaultBranchId());
-var user = new IdentityUser(Guid.NewGuid()).GetDefaultBranchId(defaultBranchId);
+var user = new IdentityUser(Guid.NewGuid()).SetDefaultBranchId(defaultBranchId);
 var identity = new ClaimsIdentity();
 var contribute = new VcpBranchClaimsPrincipalContributor(new(user)).ContributeAsync;
 var context = new VcpClaimsPrincipalContributorContext(new(identity), new ServiceCollection().AddSingleton<ICurrentBranch>(new CurrentBranch(branchId)).BuildServiceProvider());

@@ -12,7 +12,7 @@ public static class IdentityUserExtensions
     /// <summary>
     /// Stores the branch under the same property key that the reader above uses.
     /// </summary>
-    public static IdentityUser GetDefaultBranchId(this IdentityUser user, Guid? branchId)
+    public static IdentityUser SetDefaultBranchId(this IdentityUser user, Guid? branchId)
     {
         return user.SetProperty("DefaultBranchId", branchId);
     }
