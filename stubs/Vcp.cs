@@ -21,9 +21,9 @@ namespace Ixtetor.Vcp.Threading
 
 namespace Ixtetor.Vcp.Modularity
 {
-    public class DependsOnAttribute(params Type[] dependedTypes) : Attribute
+    public class DependsOnAttribute : Attribute
     {
-        public Type[] DependedTypes { get; } = dependedTypes;
+        public DependsOnAttribute(params Type[] dependedTypes) { }
     }
 
     public class ServiceConfigurationContext;
